@@ -1,0 +1,17 @@
+ using UnityEngine;
+
+public class NewBehaviourScript : MonoBehaviour
+{
+
+	public NewBehaviourScript ()
+	{
+	}
+
+	public virtual void Start ()
+	{
+	}
+
+	public virtual void Update ()
+	{
+	}
+}

@@ -1,0 +1,19 @@
+ using UnityEngine;
+
+public class PlayPref : MonoBehaviour
+{
+	[System.NonSerialized]
+	public static GameStatus gameState = GameStatus.ready;
+
+	public PlayPref ()
+	{
+	}
+
+	public virtual void Start ()
+	{
+	}
+
+	public virtual void Update ()
+	{
+	}
+}
