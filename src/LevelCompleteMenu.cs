@@ -71,7 +71,7 @@ public class LevelCompleteMenu : MonoBehaviour
 			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
 			GUILayout.Label(string.Empty, silverStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
 		}
-		else if (LevelCounter.timer < 15)
+		else if (LevelCounter.timer <= 15)
 		{
 			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
 			GUILayout.Label(string.Empty, silverStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
