@@ -101,11 +101,10 @@ public static class Program
 		return text;
 	}
 
-	// A blank placeholder prefab: an inactive object with a collider, for Instantiate to copy.
+	// A blank placeholder prefab: an inactive object for Instantiate to copy.
 	static Transform Prefab(string name, string tag)
 	{
 		GameObject prefab = new GameObject(name) { tag = tag };
-		prefab.AddComponent<Collider>();
 		prefab.SetActive(false);
 		return prefab.transform;
 	}

@@ -110,12 +110,14 @@ public class JobTests
 		Game.NewGame();
 		UserPrefs.isAccelerometer = true;
 		UserPrefs.currentLevel = UserPrefs.maxUnlockLevel = 8;
+		UserPrefs.noOfGemsCollected = 5;
 		string output = Game.Output(Game.MainScene);
 		MosterTruckControl truck = Game.Truck;
 		Assert.Equal(new Vector3(100.97831f, -7.261691f, 229.8336f), truck.transform.position);
 		Assert.Equal(180, truck.transform.eulerAngles.y, 3);
 		Assert.Equal(0.012f, truck.rearWheel2.sidewaysFriction.stiffness);
 		Assert.Equal(0.012f, truck.frontWheel1.sidewaysFriction.stiffness);
+		Assert.Equal(0, UserPrefs.noOfGemsCollected);
 		Assert.Contains("MoPub: interstitial ad requested", output);
 		Assert.Equal(MoPubAndroidManager.INTERSTITIAL_STATES.LOADING, MoPubAndroidManager.INTERSTITIAL_AD_STATE);
 	}
@@ -282,6 +284,9 @@ public class JobTests
 		Assert.Equal(90, Game.Drawn(map.playerIcon).angle, 3);
 		Assert.Single(Host.drawn, d => d.style == map.checkPointIcon);
 		Assert.NotNull(Game.Drawn(map.finishLineIcon));
+		Game.Trigger("CP1");
+		Game.Frames(1);
+		Assert.Null(Game.Drawn(map.checkPointIcon));
 		Game.Press(map.buttonStyle);
 		Game.Frames(100);
 		Assert.True(UserPrefs.isMapMaximize);

@@ -1,6 +1,7 @@
 // Plain stand-in of the Unity 4 engine (UnityEngine): objects, components, behaviours and transforms, with a
 // real object registry (the scene), prefab cloning, SendMessage and coroutines.
-// Only the host uses: the GameObject(name) constructor, AddComponent<T>(), SetActive() and Transform.parent.
+// Only the host uses: the GameObject(name) constructor, AddComponent<T>(), SetActive(), activeSelf and
+// Transform.parent.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -275,11 +276,7 @@ namespace UnityEngine
 			set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public Vector3 localEulerAngles
 		{
