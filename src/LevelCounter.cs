@@ -80,7 +80,7 @@ public class LevelCounter : MonoBehaviour {
         int seconds = intTime % 60;
         int miliSeconds = (int) (time * 10);
         miliSeconds %= 10;
-        if(minutes == 0 && seconds == 0 && miliSeconds == 0)
+        if(time < 0.1f)
         {
             if(UserPrefs.isMapMaximize)
                 StartCoroutine(((MiniMap) Camera.main.gameObject. GetComponent ( typeof ( MiniMap ) ) ).MaximizeMap());

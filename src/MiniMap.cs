@@ -44,8 +44,6 @@ public class MiniMap : MonoBehaviour {
 	public static bool isCheckPointFour;
 	public MiniMap()
 	{
-		this.mapWidth = Screen.width / 6;
-		this.mapHeight = Screen.height / 4;
 		this.sceneWidth = 420;
 		this.sceneHeight = 420;
 		this.iconSize = 13;
@@ -60,6 +58,8 @@ public class MiniMap : MonoBehaviour {
 		this.isMapMaximize = false;
 		this.mapClicked = false;
 		UserPrefs.isMapMaximize = false;
+		this.mapWidth = Screen.width / 6;
+		this.mapHeight = Screen.height / 4;
 		if (UserPrefs.episode == 2)
 		{
 			this.sceneWidth = 500;
@@ -79,6 +79,7 @@ public class MiniMap : MonoBehaviour {
 		this.iconHalfSize = this.iconSize / 2;
 		if (this.mapClicked && PlayPref.gameState == GameStatus.normal)
 		{
+			this.mapClicked = false;
 			StartCoroutine(MaximizeMap());
 		}
 	}

@@ -403,6 +403,8 @@ public class MosterTruckControl : MonoBehaviour {
 				{
 					if(UserPrefs.currentLevel <= 20)
 						PlayPref.gameState = GameStatus.rateUs;
+					else
+						PlayPref.gameState = GameStatus.levelComplete;
 				}
 				else
 				{

@@ -288,12 +288,14 @@ public class JobTests
 		Game.Frames(1);
 		Assert.Null(Game.Drawn(map.checkPointIcon));
 		Game.Press(map.buttonStyle);
-		Game.Frames(100);
+		Game.Frames(10);
+		Assert.Equal(800 / 6 + 30, Game.Drawn(map.miniMap).rect.Value.width);
+		Game.Frames(130);
 		Assert.True(UserPrefs.isMapMaximize);
 		Assert.InRange(Game.Drawn(map.miniMap).rect.Value.width, 800 / 1.5f, 800 / 1.5f + 6);
 		Assert.Equal(20, Game.Drawn(map.playerIcon).rect.Value.width);
 		Game.Press(map.buttonStyle);
-		Game.Frames(100);
+		Game.Frames(140);
 		Assert.False(UserPrefs.isMapMaximize);
 		Assert.Equal(13, Game.Drawn(map.playerIcon).rect.Value.width);
 	}

@@ -41,14 +41,15 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData(1, false, GameStatus.rateUs, 5)]
-	[InlineData(1, true, GameStatus.levelComplete, 5)]
-	[InlineData(25, false, GameStatus.levelComplete, 4)]
-	public void RateUsCountRisesOnceAFinishUpToLevel20(int level, bool rated, GameStatus state, int count)
+	[InlineData(1, false, 4, GameStatus.rateUs, 5)]
+	[InlineData(1, true, 4, GameStatus.levelComplete, 5)]
+	[InlineData(25, false, 4, GameStatus.levelComplete, 4)]
+	[InlineData(25, false, 5, GameStatus.levelComplete, 5)]
+	public void RateUsCountRisesOnceAFinishUpToLevel20(int level, bool rated, int before, GameStatus state, int count)
 	{
 		Game.NewGame();
 		UserPrefs.currentLevel = UserPrefs.maxUnlockLevel = level;
-		UserPrefs.rateUsCount = 4;
+		UserPrefs.rateUsCount = before;
 		UserPrefs.rateUsCheck = rated;
 		Game.Playing();
 		Game.Truck.checkpoint = 5;
