@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
 
@@ -38,10 +37,7 @@ public class LoadingMenu : MonoBehaviour
 		GUILayout.FlexibleSpace ();
 		GUILayout.BeginHorizontal ();
 		GUILayout.FlexibleSpace ();
-		GUILayout.Label (RuntimeServices.op_Addition ("Loading", dots), lblStyle, new GUILayoutOption[]{
-			GUILayout.Width (Screen.width / 3),
-			GUILayout.Height (Screen.height / 9)
-		});		
+		GUILayout.Label ("Loading" + dots, lblStyle, GUILayout.Width (Screen.width / 3), GUILayout.Height (Screen.height / 9));
 		
 		GUILayout.EndHorizontal ();
 		GUILayout.EndVertical ();
