@@ -53,44 +53,44 @@ public class LevelCompleteMenu : MonoBehaviour
 		{
 			return;
 		}
-		GUILayout.BeginArea(new Rect((float)Screen.width / 4.5f, (float)Screen.height / 4.5f, (float)Screen.width / 1.8f, (float)Screen.height / 1.8f), levelCompletedTexture);
+		GUILayout.BeginArea(new Rect(Screen.width / 4.5f, Screen.height / 4.5f, Screen.width / 1.8f, Screen.height / 1.8f), levelCompletedTexture);
 		GUILayout.BeginVertical();
 		GUILayout.FlexibleSpace();
-		GUILayout.Space((float)(Screen.height / 13));
+		GUILayout.Space(Screen.height / 13);
 		GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
 		if (LevelCounter.timer >= 35)
 		{
-			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
-			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
-			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
+			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width(Screen.width / 13), GUILayout.Height(Screen.height / 13));
+			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width(Screen.width / 13), GUILayout.Height(Screen.height / 13));
+			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width(Screen.width / 13), GUILayout.Height(Screen.height / 13));
 		}
 		else if (LevelCounter.timer > 15)
 		{
-			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
-			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
-			GUILayout.Label(string.Empty, silverStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
+			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width(Screen.width / 13), GUILayout.Height(Screen.height / 13));
+			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width(Screen.width / 13), GUILayout.Height(Screen.height / 13));
+			GUILayout.Label(string.Empty, silverStar, GUILayout.Width(Screen.width / 13), GUILayout.Height(Screen.height / 13));
 		}
 		else if (LevelCounter.timer <= 15)
 		{
-			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
-			GUILayout.Label(string.Empty, silverStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
-			GUILayout.Label(string.Empty, silverStar, GUILayout.Width((float)(Screen.width / 13)), GUILayout.Height((float)(Screen.height / 13)));
+			GUILayout.Label(string.Empty, goldenStar, GUILayout.Width(Screen.width / 13), GUILayout.Height(Screen.height / 13));
+			GUILayout.Label(string.Empty, silverStar, GUILayout.Width(Screen.width / 13), GUILayout.Height(Screen.height / 13));
+			GUILayout.Label(string.Empty, silverStar, GUILayout.Width(Screen.width / 13), GUILayout.Height(Screen.height / 13));
 		}
 		GUILayout.FlexibleSpace();
 		GUILayout.EndHorizontal();
 		GUILayout.BeginHorizontal();
 		GUILayout.FlexibleSpace();
-		if (GUILayout.Button(string.Empty, mainManuStyl, GUILayout.Width((float)(Screen.width / 7)), GUILayout.Height((float)(Screen.height / 5))))
+		if (GUILayout.Button(string.Empty, mainManuStyl, GUILayout.Width(Screen.width / 7), GUILayout.Height(Screen.height / 5)))
 		{
 			Application.LoadLevel("MenuScene");
 		}
-		if (GUILayout.Button(string.Empty, restartStyle, GUILayout.Width((float)(Screen.width / 7)), GUILayout.Height((float)(Screen.height / 5))))
+		if (GUILayout.Button(string.Empty, restartStyle, GUILayout.Width(Screen.width / 7), GUILayout.Height(Screen.height / 5)))
 		{
 			Application.LoadLevel("MainScene");
 			PlayPref.gameState = GameStatus.ready;
 		}
-		if (GUILayout.Button(string.Empty, nextStyl, GUILayout.Width((float)(Screen.width / 7)), GUILayout.Height((float)(Screen.height / 5))))
+		if (GUILayout.Button(string.Empty, nextStyl, GUILayout.Width(Screen.width / 7), GUILayout.Height(Screen.height / 5)))
 		{
 			if (UserPrefs.currentLevel == UserPrefs.maxUnlockLevel)
 			{
