@@ -12,10 +12,5 @@ public class EpisodeMenu : MonoBehaviour {
     {
 
     }
-
-    public virtual void Main ()
-    {
-
-    }
     #endregion
 }

@@ -31,6 +31,4 @@ Debug.Log("FPS called");
             frames = 0;
         }
     }
-
-    public virtual void Main() {}
 }

@@ -18,10 +18,5 @@ public class HUD : MonoBehaviour {
                 PlayPref.gameState = GameStatus.quit;
         }
     }
-
-    public virtual void Main ()
-    {
-
-    }
     #endregion
 }

@@ -134,8 +134,4 @@ public class LevelCompleteMenu : MonoBehaviour
 		GUILayout.EndVertical();
 		GUILayout.EndArea();
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -173,5 +173,4 @@ public class LevelCounter : MonoBehaviour {
         
     }
     #endregion
-    public virtual void Main() {}
 }

@@ -219,12 +219,4 @@ public class MiniMap : MonoBehaviour {
 			GUI.EndGroup();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
-
-	static MiniMap()
-	{
-	}
 }

@@ -3,10 +3,6 @@
 public class NewBehaviourScript : MonoBehaviour
 {
 
-	public NewBehaviourScript ()
-	{
-	}
-
 	public virtual void Start ()
 	{
 	}

@@ -5,10 +5,6 @@ public class PlayPref : MonoBehaviour
 	[System.NonSerialized]
 	public static GameStatus gameState = GameStatus.ready;
 
-	public PlayPref ()
-	{
-	}
-
 	public virtual void Start ()
 	{
 	}
