@@ -78,8 +78,8 @@ public class LevelCounter : MonoBehaviour {
         int intTime = (int) time;
         int minutes = intTime / 60;
         int seconds = intTime % 60;
-        int miliSeconds = (int) (time * 10);
-        miliSeconds %= 10;
+        int tenths = (int) (time * 10);
+        tenths %= 10;
         if(time < 0.1f)
         {
             if(UserPrefs.isMapMaximize)
@@ -93,7 +93,7 @@ public class LevelCounter : MonoBehaviour {
         }
         
 
-        return string.Format ("{0:00}:{1:00}:{2:00}", minutes, seconds,miliSeconds);
+        return string.Format ("{0:00}:{1:00}:{2:00}", minutes, seconds,tenths);
     }
 
     #region OnGUI methods

@@ -350,15 +350,15 @@ public class MosterTruckControl : MonoBehaviour {
 		// Both front colliders always share one steer angle.
 		frontWheel2.steerAngle = frontWheel1.steerAngle;
 		
-		Vector3 rotWhleL = wheelFL.localEulerAngles;
-		rotWhleL.y = frontWheel1.steerAngle;
-		wheelFL.localEulerAngles = rotWhleL;
+		Vector3 rotWheelL = wheelFL.localEulerAngles;
+		rotWheelL.y = frontWheel1.steerAngle;
+		wheelFL.localEulerAngles = rotWheelL;
 		// The right wheel copies the angle read back from the left mesh so both meshes match.
 		float frontWheelLY = wheelFL.localEulerAngles.y;
 		
-		Vector3 rotWhleR = wheelFR.localEulerAngles;
-		rotWhleR.y = frontWheelLY;
-		wheelFR.localEulerAngles = rotWhleR;
+		Vector3 rotWheelR = wheelFR.localEulerAngles;
+		rotWheelR.y = frontWheelLY;
+		wheelFR.localEulerAngles = rotWheelR;
 		
 		wheelFR.Rotate (rearWheel1.rpm*10*Time.deltaTime, 0.0f, 0.0f);
 		wheelFL.Rotate (rearWheel1.rpm*10*Time.deltaTime, 0.0f, 0.0f);
