@@ -116,7 +116,7 @@ public class LevelCompleteMenu : MonoBehaviour
 				{
 					UserPrefs.episode = 2;
 				}
-				if (UserPrefs.currentLevel > 40 && UserPrefs.currentLevel <= 52)
+				if (UserPrefs.currentLevel > 40 && UserPrefs.currentLevel <= UserPrefs.totalLevels)
 				{
 					UserPrefs.episode = 3;
 				}

@@ -116,7 +116,7 @@ public class TimeOverMenu : MonoBehaviour
 						//Version of game is Amazon distribution
 						else
 						{
-							if (UserPrefs.maxUnlockLevel >= 52 && UserPrefs.currentLevel >= 52)
+							if (UserPrefs.maxUnlockLevel >= UserPrefs.totalLevels && UserPrefs.currentLevel >= UserPrefs.totalLevels)
 							{
 								Application.LoadLevel("MenuScene");
 							}
@@ -143,7 +143,7 @@ public class TimeOverMenu : MonoBehaviour
 					else if (UserPrefs.episode == 3)
 					{
 						//Max unlocked level and current level reached 52
-						if (UserPrefs.maxUnlockLevel >= 52 && UserPrefs.currentLevel >= 52)
+						if (UserPrefs.maxUnlockLevel >= UserPrefs.totalLevels && UserPrefs.currentLevel >= UserPrefs.totalLevels)
 						{
 							Application.LoadLevel("MenuScene");
 						}
@@ -204,7 +204,7 @@ public class TimeOverMenu : MonoBehaviour
 						//Version of game is Amazon distribution
 						else
 						{
-							if (UserPrefs.maxUnlockLevel >= 52 && UserPrefs.currentLevel >= 52)
+							if (UserPrefs.maxUnlockLevel >= UserPrefs.totalLevels && UserPrefs.currentLevel >= UserPrefs.totalLevels)
 							{
 								Application.LoadLevel("MenuScene");
 							}
