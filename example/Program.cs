@@ -84,7 +84,7 @@ public static class Program
 		spawner.StoneAge = Prefab("StoneAge", "Untagged");
 		spawner.Mountain = Prefab("Mountain", "Untagged");
 		spawner.gemPrefeb = Prefab("Gem", "CP5");
-		for (int level = 1; level <= 52; level++)
+		for (int level = 1; level <= UserPrefs.totalLevels; level++)
 		{
 			Transform prefab = Prefab("Level" + level, "Untagged");
 			Part(prefab, "FinishLine", "finishLine", new Vector3(350, 0, 300)).AddComponent<Collider>();
