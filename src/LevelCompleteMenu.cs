@@ -110,7 +110,7 @@ public class LevelCompleteMenu : MonoBehaviour
 				Application.LoadLevel("MenuScene");
 				UserPrefs.Save();
 			}
-			else if (UserPrefs.episode == 1 && UserPrefs.currentLevel <= 20 || (UserPrefs.episode == 2 && UserPrefs.currentLevel <= 40 || (UserPrefs.episode == 1 && UserPrefs.currentLevel > 20 && UserPrefs.episode2Open || (UserPrefs.episode == 2 && UserPrefs.currentLevel > 40 && UserPrefs.episode3Open || UserPrefs.episode == 3))))
+			else if ((UserPrefs.episode == 1 && UserPrefs.currentLevel <= 20) || (UserPrefs.episode == 2 && UserPrefs.currentLevel <= 40) || (UserPrefs.episode == 1 && UserPrefs.currentLevel > 20 && UserPrefs.episode2Open) || (UserPrefs.episode == 2 && UserPrefs.currentLevel > 40 && UserPrefs.episode3Open) || UserPrefs.episode == 3)
 			{
 				if (UserPrefs.currentLevel > 20 && UserPrefs.currentLevel <= 40)
 				{
